@@ -425,9 +425,7 @@ namespace Picroom.IO
         public string GetAnotherFileName(string filename)
         {
             Match m = regRename.Match(filename);
-            // Groups.Count is fixed by the pattern, so this branch is taken even without a match;
-            // Index is 0 then, and long.Parse of the empty group throws.
-            if (m.Groups.Count > 1)
+            if (m.Success)
             {
                 long no = long.Parse(m.Groups[1].Value);
                 string newfilename;
