@@ -1,0 +1,39 @@
+using System;
+using System.Windows.Forms;
+
+namespace Picroom {
+    /// <summary>
+    /// 文件已存在时的处理方式选择
+    /// </summary>
+    public partial class ExistsChoose : Form {
+        public ExistsChoose() {
+            InitializeComponent();
+            Choose = FileExistsChoose.None;
+        }
+
+        /// <summary>
+        /// 选择的处理方式；取消时为 None
+        /// </summary>
+        public FileExistsChoose Choose { get; private set; }
+
+        private void btnRename_Click(object sender, EventArgs e) {
+            Choose = FileExistsChoose.Rename;
+            this.DialogResult = DialogResult.OK;
+        }
+
+        private void btnReplace_Click(object sender, EventArgs e) {
+            Choose = FileExistsChoose.Replace;
+            this.DialogResult = DialogResult.OK;
+        }
+
+        private void btnSkip_Click(object sender, EventArgs e) {
+            Choose = FileExistsChoose.Skip;
+            this.DialogResult = DialogResult.OK;
+        }
+
+        private void btnCancel_Click(object sender, EventArgs e) {
+            Choose = FileExistsChoose.None;
+            this.DialogResult = DialogResult.Cancel;
+        }
+    }
+}

@@ -1,0 +1,92 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Windows.Forms;
+using Picroom.Util;
+
+namespace Picroom {
+    /// <summary>
+    /// 从网络下载图片并加入图库
+    /// </summary>
+    public partial class FormDownload : Form {
+        private const string DefaultFileName = "download.jpg";
+
+        private MainForm owner;
+
+        public FormDownload(MainForm owner) {
+            InitializeComponent();
+            this.owner = owner;
+        }
+
+        /// <summary>
+        /// 图片地址
+        /// </summary>
+        public string URL {
+            get { return txtURL.Text; }
+            set { txtURL.Text = value; }
+        }
+
+        private void btnDownload_Click(object sender, EventArgs e) {
+            string url = URL == null ? string.Empty : URL.Trim();
+            if (url.Length == 0) {
+                MessageBox.Show(this, "请输入图片地址");
+                txtURL.Focus();
+                return;
+            }
+            Uri uri;
+            if (!Uri.TryCreate(url, UriKind.Absolute, out uri)) {
+                MessageBox.Show(this, "图片地址无效: " + url);
+                txtURL.Focus();
+                return;
+            }
+
+            string tempPath = FileUtils.CreateTempPath();
+            string path = Path.Combine(tempPath, GetFileName(uri));
+            Cursor oldCursor = this.Cursor;
+            this.Cursor = Cursors.WaitCursor;
+            btnDownload.Enabled = false;
+            try {
+                using (WebClient client = new WebClient()) {
+                    client.DownloadFile(uri, path);
+                }
+            } catch (Exception ex) {
+                DeleteTempPath(tempPath);
+                MessageBox.Show(this, "下载失败: " + ex.Message);
+                return;
+            } finally {
+                this.Cursor = oldCursor;
+                btnDownload.Enabled = true;
+            }
+            owner.AddFiles(new string[] { path }, new DiskFileOperator(owner.database));
+            // The library holds its own copy of the bytes, so the temp file is no longer needed.
+            DeleteTempPath(tempPath);
+            this.DialogResult = DialogResult.OK;
+            this.Close();
+        }
+
+        /// <summary>
+        /// The last segment of the address path, e.g. "b.jpg" for http://host/a/b.jpg?x=1; an
+        /// address without one, or with an unusable one, gets download.jpg.
+        /// </summary>
+        private static string GetFileName(Uri uri) {
+            string name;
+            try {
+                string[] segments = uri.Segments;
+                name = segments.Length == 0 ? string.Empty : Uri.UnescapeDataString(segments[segments.Length - 1]).Trim();
+            } catch (Exception) {
+                name = string.Empty;
+            }
+            if (name.Length == 0 || !FileUtils.IsValidFileName(name) || name.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0) {
+                return DefaultFileName;
+            }
+            return name;
+        }
+
+        private static void DeleteTempPath(string tempPath) {
+            try {
+                Directory.Delete(tempPath, true);
+            } catch (Exception) {
+            }
+        }
+    }
+}

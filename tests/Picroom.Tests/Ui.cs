@@ -1,0 +1,193 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Picroom.Tests {
+    /// <summary>
+    /// Runs test bodies on one STA thread under Xvfb and answers the modal dialogs they open, in
+    /// the order given to Expect.
+    /// </summary>
+    public static class Ui {
+        private static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+        private static readonly Queue<Action<Form>> answers = new Queue<Action<Form>>();
+        private static readonly HashSet<Form> answered = new HashSet<Form>();
+        private static System.Windows.Forms.Timer timer;
+
+        /// <summary>Texts of the message boxes answered so far.</summary>
+        public static readonly List<string> Messages = new List<string>();
+        /// <summary>Modal forms that opened with no answer waiting; each was cancelled.</summary>
+        public static readonly List<string> Unexpected = new List<string>();
+
+        static Ui() {
+            Thread thread = new Thread(() => {
+                foreach (Action action in work.GetConsumingEnumerable()) {
+                    action();
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+        }
+
+        public static void Run(Action body) {
+            Exception error = null;
+            using (ManualResetEventSlim done = new ManualResetEventSlim()) {
+                work.Add(() => {
+                    try {
+                        if (timer == null) {
+                            timer = new System.Windows.Forms.Timer { Interval = 40 };
+                            timer.Tick += AnswerDialogs;
+                            timer.Start();
+                        }
+                        answers.Clear();
+                        Messages.Clear();
+                        Unexpected.Clear();
+                        body();
+                        Assert.Empty(Unexpected);
+                    } catch (Exception ex) {
+                        error = ex;
+                    } finally {
+                        foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) {
+                            form.Dispose();
+                        }
+                        done.Set();
+                    }
+                });
+                done.Wait();
+            }
+            if (error != null) {
+                throw new Exception(error.Message, error);
+            }
+        }
+
+        private static void AnswerDialogs(object sender, EventArgs e) {
+            Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !answered.Contains(f));
+            if (top == null) {
+                return;
+            }
+            answered.Add(top);
+            if (answers.Count > 0) {
+                answers.Dequeue()(top);
+            } else {
+                Unexpected.Add(top.GetType().Name + " " + top.Text + " " + MessageText(top));
+                top.DialogResult = DialogResult.Cancel;
+            }
+        }
+
+        /// <summary>Answers the next modal dialogs, one action each, in order.</summary>
+        public static void Expect(params Action<Form>[] dialogs) {
+            foreach (Action<Form> dialog in dialogs) {
+                answers.Enqueue(dialog);
+            }
+        }
+
+        public static Action<Form> Dialog<T>(Action<T> answer) where T : Form {
+            return form => answer(Assert.IsType<T>(form));
+        }
+
+        /// <summary>A message box, answered with result.</summary>
+        public static Action<Form> Message(DialogResult result) {
+            return form => {
+                Assert.Equal("MessageBoxForm", form.GetType().Name);
+                Messages.Add(MessageText(form));
+                form.DialogResult = result;
+            };
+        }
+
+        private static string MessageText(Form form) {
+            FieldInfo field = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            return field == null ? "" : (string)field.GetValue(form);
+        }
+
+        /// <summary>A file or folder dialog: the path is typed as the file name and accepted.</summary>
+        public static Action<Form> File(string path) {
+            return form => {
+                List<Control> controls = form.Controls.Cast<Control>().ToList();
+                Label label = controls.OfType<Label>().FirstOrDefault(l => l.Text == "File name:");
+                if (label == null) {
+                    // The folder dialog: its tree view is left alone and the path is set on the
+                    // dialog before it is accepted.
+                    FolderBrowserDialog dialog = FolderDialogs.Last();
+                    dialog.SelectedPath = path;
+                    form.DialogResult = DialogResult.OK;
+                    return;
+                }
+                ComboBox name = (ComboBox)controls[controls.IndexOf(label) + 1];
+                name.Text = path;
+                controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+            };
+        }
+
+        private static IEnumerable<FolderBrowserDialog> FolderDialogs {
+            get {
+                throw new NotSupportedException("folder dialog");
+            }
+        }
+
+        /// <summary>An input box: text typed, then OK.</summary>
+        public static Action<Form> Input(string text) {
+            return Dialog<FormInput>(f => {
+                f.InputText = text;
+                f.DialogResult = DialogResult.OK;
+            });
+        }
+
+        /// <summary>Pumps messages until the condition holds.</summary>
+        public static void WaitFor(Func<bool> condition, int seconds = 20) {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!condition()) {
+                Assert.True(DateTime.Now < end, "timed out");
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        public static void Pump() {
+            for (int i = 0; i < 20; i++) {
+                Application.DoEvents();
+                Thread.Sleep(5);
+            }
+        }
+
+        public static T Field<T>(object owner, string name) {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+        }
+
+        public static void Call(object owner, string name, params object[] args) {
+            owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(owner, args);
+        }
+
+        /// <summary>Clicks a menu item or toolbar button of the form by its field name.</summary>
+        public static void Click(object owner, string name) {
+            Field<ToolStripItem>(owner, name).PerformClick();
+        }
+
+        /// <summary>A new empty folder for the test's files.</summary>
+        public static string TempDir() {
+            string dir = Path.Combine(Path.GetTempPath(), "picroom-test-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        /// <summary>Writes a picture of the given size and colour.</summary>
+        public static string Picture(string dir, string name, int width, int height, Color color) {
+            string path = Path.Combine(dir, name);
+            using (Bitmap bitmap = new Bitmap(width, height)) {
+                using (Graphics g = Graphics.FromImage(bitmap)) {
+                    g.Clear(color);
+                }
+                bitmap.Save(path, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            return path;
+        }
+    }
+}
