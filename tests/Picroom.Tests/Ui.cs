@@ -7,6 +7,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Picroom.IO;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -56,13 +57,14 @@ namespace Picroom.Tests {
                     } catch (Exception ex) {
                         error = ex;
                     } finally {
-                        foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) {
+                        foreach (Form form in Application.OpenForms.Cast<Form>().Reverse().ToList()) {
+                            form.Close();
                             form.Dispose();
                         }
                         done.Set();
                     }
                 });
-                done.Wait();
+                Assert.True(done.Wait(TimeSpan.FromMinutes(2)), "the UI thread hung");
             }
             if (error != null) {
                 throw new Exception(error.Message, error);
@@ -109,28 +111,19 @@ namespace Picroom.Tests {
         }
 
         /// <summary>A file or folder dialog: the path is typed as the file name and accepted.</summary>
-        public static Action<Form> File(string path) {
+        public static Action<Form> PickFile(string path) {
             return form => {
-                List<Control> controls = form.Controls.Cast<Control>().ToList();
-                Label label = controls.OfType<Label>().FirstOrDefault(l => l.Text == "File name:");
-                if (label == null) {
-                    // The folder dialog: its tree view is left alone and the path is set on the
-                    // dialog before it is accepted.
-                    FolderBrowserDialog dialog = FolderDialogs.Last();
-                    dialog.SelectedPath = path;
+                const BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+                object dialog = form.GetType().GetField("owner", flags).GetValue(form);
+                FolderBrowserDialog folder = dialog as FolderBrowserDialog;
+                if (folder != null) {
+                    folder.SelectedPath = path;
                     form.DialogResult = DialogResult.OK;
                     return;
                 }
-                ComboBox name = (ComboBox)controls[controls.IndexOf(label) + 1];
-                name.Text = path;
-                controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(dialog)).Text = path;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(dialog)).PerformClick();
             };
-        }
-
-        private static IEnumerable<FolderBrowserDialog> FolderDialogs {
-            get {
-                throw new NotSupportedException("folder dialog");
-            }
         }
 
         /// <summary>An input box: text typed, then OK.</summary>
@@ -169,6 +162,38 @@ namespace Picroom.Tests {
         /// <summary>Clicks a menu item or toolbar button of the form by its field name.</summary>
         public static void Click(object owner, string name) {
             Field<ToolStripItem>(owner, name).PerformClick();
+        }
+
+        /// <summary>A library made by the program's own PicroomDatabase, holding the given pictures.</summary>
+        public static string Library(string dir, params string[] pictures) {
+            string path = Path.Combine(dir, "lib.picroom");
+            PicroomDatabase.Create(path);
+            PicroomDatabase db = new PicroomDatabase();
+            db.Open(path, null);
+            foreach (string name in pictures) {
+                db.AddFile(Picture(dir, name, 40, 30, Color.Red));
+            }
+            db.Close();
+            return path;
+        }
+
+        public static MainForm Start(params string[] args) {
+            MainForm form = new MainForm(args);
+            form.Show();
+            Pump();
+            return form;
+        }
+
+        /// <summary>Waits until a library is open and listed.</summary>
+        public static void Opened(MainForm form) {
+            WaitFor(() => form.database.IsOpen && form.ViewMode == MainForm.ViewModeType.BROWSER && form.Enabled);
+        }
+
+        public static MainForm StartWith(string library) {
+            MainForm form = Start();
+            form.Open(library);
+            Opened(form);
+            return form;
         }
 
         /// <summary>A new empty folder for the test's files.</summary>

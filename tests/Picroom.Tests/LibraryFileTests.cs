@@ -1,0 +1,240 @@
+using System;
+using System.Collections.Specialized;
+using System.Data.SQLite;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using Picroom.IO;
+using Picroom.Properties;
+using Xunit;
+using static Picroom.Tests.Ui;
+
+namespace Picroom.Tests {
+    /// <summary>
+    /// The library file through MainForm: create, open, password, upgrade, close.
+    /// </summary>
+    public class LibraryFileTests {
+        /// <summary>A plain (unencrypted) library of an older version: 2.1, or 2.0 without Seq.</summary>
+        private static string OldLibrary(string version) {
+            string path = Library(TempDir(), "a.png", "b.png");
+            using (SQLiteConnection c = new SQLiteConnection("Data Source=" + path)) {
+                c.SetPassword(global::Selnevan.Security.HashProvider.ToHashString(string.Empty));
+                c.Open();
+                c.ChangePassword((string)null);
+                Exec(c, "update Picroom set Value='" + version + "' where Key='Version'");
+                if (version == "2.0") {
+                    Exec(c, "ALTER TABLE Files DROP COLUMN Seq");
+                }
+            }
+            SQLiteConnection.ClearAllPools();
+            return path;
+        }
+
+        private static void Exec(SQLiteConnection c, string sql) {
+            using (SQLiteCommand command = c.CreateCommand()) {
+                command.CommandText = sql;
+                command.ExecuteNonQuery();
+            }
+        }
+
+        private static bool IsPlainSQLite(string path) {
+            byte[] head = new byte[15];
+            using (FileStream fs = File.OpenRead(path)) {
+                fs.Read(head, 0, head.Length);
+            }
+            return Encoding.ASCII.GetString(head) == "SQLite format 3";
+        }
+
+        [Fact]
+        public void StartShowsCoverWithRecentLibraries() {
+            Run(() => {
+                string library = Library(TempDir());
+                Settings.Default.RecentFiles = new StringCollection { library };
+                MainForm form = Start();
+                Assert.Equal(MainForm.ViewModeType.COVER, form.ViewMode);
+                LinkLabel link = Field<FlowLayoutPanel>(form, "panRecentFiles").Controls.OfType<LinkLabel>().Single();
+                Assert.Equal("lib", link.Text);
+                Call(form, "recentLink_LinkClicked", link, new LinkLabelLinkClickedEventArgs(link.Links[0], MouseButtons.Left));
+                Opened(form);
+                Assert.Equal(library, form.database.FileName);
+            });
+        }
+
+        [Fact]
+        public void NewCreatesEncryptedEmptyLibraryAndOpensIt() {
+            Run(() => {
+                string path = Path.Combine(TempDir(), "new.picroom");
+                MainForm form = Start();
+                Expect(PickFile(path));
+                Click(form, "mnuFileCreate");
+                Opened(form);
+                Assert.Contains(path, form.Text);
+                Assert.Equal(0, form.database.FileCount);
+                Assert.False(form.database.HasPassword);
+                Assert.False(IsPlainSQLite(path));
+            });
+        }
+
+        [Fact]
+        public void OpenFromMenuRecentListAndCommandLine() {
+            Run(() => {
+                string library = Library(TempDir(), "a.png");
+                MainForm form = Start();
+                Expect(PickFile(library));
+                Click(form, "mnuFileOpen");
+                Opened(form);
+                Assert.Equal(library, form.database.FileName);
+                Assert.Equal(library, Settings.Default.RecentFiles[0]);
+                form.database.Close();
+
+                ToolStripMenuItem recent = Field<ToolStripMenuItem>(form, "mnuFileRecentOpen");
+                recent.ShowDropDown();
+                recent.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == library).PerformClick();
+                Opened(form);
+                Assert.Equal(1, form.database.FileCount);
+                form.Close();
+
+                MainForm second = Start(library);
+                Opened(second);
+                Assert.Equal(library, second.database.FileName);
+            });
+        }
+
+        [Fact]
+        public void PasswordIsAskedAgainWhenWrongAndCancelLeavesNothingOpen() {
+            Run(() => {
+                string library = Library(TempDir(), "a.png");
+                PicroomDatabase db = new PicroomDatabase();
+                db.Open(library, null);
+                db.ChangePassword("secret");
+                db.Close();
+
+                MainForm form = Start();
+                Expect(Input("wrong"), Input("secret"));
+                form.Open(library);
+                Opened(form);
+                Assert.True(form.database.HasPassword);
+                form.database.Close();
+
+                Expect(Dialog<FormInput>(f => f.DialogResult = DialogResult.Cancel));
+                form.Open(library);
+                Pump();
+                Assert.False(form.database.IsOpen);
+                Assert.Equal(MainForm.ViewModeType.COVER, form.ViewMode);
+            });
+        }
+
+        [Fact]
+        public void SecurityMenuSetsChangesAndRemovesThePassword() {
+            Run(() => {
+                string library = Library(TempDir(), "a.png");
+                MainForm form = StartWith(library);
+
+                Expect(Input("one"), Input("two"), Message(DialogResult.OK));
+                Click(form, "mnuSecuritySetPwd");
+                Assert.Contains("不一致", Messages.Single());
+                Assert.False(form.database.HasPassword);
+
+                Expect(Input("one"), Input("one"));
+                Click(form, "mnuSecuritySetPwd");
+                Opened(form);
+                Assert.True(form.database.HasPassword);
+                form.database.Close();
+                Expect(Input("one"));
+                form.Open(library);
+                Opened(form);
+
+                Expect(Input("two"), Input("two"));
+                Click(form, "mnuSecurityChgPwd");
+                Opened(form);
+                form.database.Close();
+                Expect(Input("two"));
+                form.Open(library);
+                Opened(form);
+
+                Click(form, "mnuSecurityDelPwd");
+                Opened(form);
+                Assert.False(form.database.HasPassword);
+                form.database.Close();
+                form.Open(library);
+                Opened(form);
+                Assert.False(form.database.HasPassword);
+                Assert.False(IsPlainSQLite(library));
+            });
+        }
+
+        [Theory]
+        [InlineData("2.1")]
+        [InlineData("2.0")]
+        public void OldLibraryIsUpgradedAndOpened(string version) {
+            Run(() => {
+                string library = OldLibrary(version);
+                MainForm form = Start();
+                Expect(Message(DialogResult.Yes));
+                form.Open(library);
+                Opened(form);
+                WaitFor(() => form.database.FileVersion == 2.2);
+                Assert.Equal(new[] { "a.png", "b.png" }, form.database.GetFiles().Select(f => f.FileName));
+                form.Close();
+
+                PicroomDatabase db = new PicroomDatabase();
+                db.Open(library, null);
+                Assert.Equal(2.2, db.FileVersion);
+                db.Close();
+            });
+        }
+
+        [Fact]
+        public void VersionRulesOfOpen() {
+            string library = OldLibrary("2.1");
+            PicroomDatabase db = new PicroomDatabase();
+            VersionException old = Assert.Throws<VersionException>(() => db.Open(library, null));
+            Assert.True(old.FileVersionTooOld);
+            Assert.True(db.IsOpen);
+            db.UpgradeVersion();
+            Assert.Throws<VersionException>(() => db.UpgradeVersion());
+            db.Close();
+
+            library = OldLibrary("9.9");
+            VersionException tooNew = Assert.Throws<VersionException>(() => db.Open(library, null));
+            Assert.False(tooNew.FileVersionTooOld);
+            db.Close();
+            Run(() => {
+                MainForm form = Start();
+                Expect(Message(DialogResult.OK));
+                form.Open(library);
+                Assert.Contains("新版", Messages.Single());
+            });
+        }
+
+        [Fact]
+        public void ExitCommitsAndKeepsWindowSizeAndClearRecentEmptiesTheList() {
+            Run(() => {
+                string library = Library(TempDir(), "a.png");
+                MainForm form = StartWith(library);
+                form.Size = new Size(800, 600);
+                form.database.GetFiles()[0].Star = 4;
+                Click(form, "mnuFileExit");
+                Pump();
+                Assert.False(form.database.IsOpen);
+                Assert.Equal(new Size(800, 600), Settings.Default.WindowSize);
+                Settings.Default.Reload();
+                Assert.Equal(library, Settings.Default.RecentFiles[0]);
+
+                PicroomDatabase db = new PicroomDatabase();
+                db.Open(library, null);
+                Assert.Equal(4, db.GetFile("a.png").Star);
+                db.Close();
+
+                form = Start();
+                ToolStripMenuItem recent = Field<ToolStripMenuItem>(form, "mnuFileRecentOpen");
+                recent.ShowDropDown();
+                recent.DropDownItems.Cast<ToolStripItem>().Last().PerformClick();
+                Assert.Empty(Settings.Default.RecentFiles);
+                Assert.Empty(Field<FlowLayoutPanel>(form, "panRecentFiles").Controls);
+            });
+        }
+    }
+}
