@@ -461,7 +461,7 @@ namespace Picroom
             this.calendarFilter.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.calendarFilter.Location = new System.Drawing.Point(930, 0);
             this.calendarFilter.Margin = new System.Windows.Forms.Padding(12, 11, 12, 11);
-            this.calendarFilter.MaxSelectionCount = 2147483647;
+            this.calendarFilter.MaxSelectionCount = 36500;
             this.calendarFilter.Name = "calendarFilter";
             this.calendarFilter.ShowTodayCircle = false;
             this.calendarFilter.TabIndex = 6;

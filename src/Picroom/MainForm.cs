@@ -1525,8 +1525,8 @@ namespace Picroom {
             System.Console.WriteLine("Changed {0} - {1}", e.Start, e.End);
             
             // The filter uses the last access time, while the calendar's bold dates come from last
-            // write time.
-            SelectedFiles = database.SearchByTime(e.Start, e.End, PicroomDatabase.DateTimeType.LastAccessTime);
+            // write time. The chosen range ends with the whole of its last day.
+            SelectedFiles = database.SearchByTime(e.Start, e.End.Date.AddDays(1).AddTicks(-1), PicroomDatabase.DateTimeType.LastAccessTime);
             ReloadList();
             this.toolShowAll.Enabled = true;
             IsShowAll = false;
