@@ -72,13 +72,17 @@ namespace Picroom.Tests {
         }
 
         private static void AnswerDialogs(object sender, EventArgs e) {
+            // A form shown again (a prompt repeated after a refusal) is answered again.
+            answered.RemoveWhere(f => !f.Visible);
             Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !answered.Contains(f));
             if (top == null) {
                 return;
             }
             answered.Add(top);
             if (answers.Count > 0) {
-                answers.Dequeue()(top);
+                // Posted, so that a dialog the answer opens in turn is answered by a later tick.
+                Action<Form> answer = answers.Dequeue();
+                top.BeginInvoke(new Action(() => answer(top)));
             } else {
                 Unexpected.Add(top.GetType().Name + " " + top.Text + " " + MessageText(top));
                 top.DialogResult = DialogResult.Cancel;
@@ -194,6 +198,11 @@ namespace Picroom.Tests {
             form.Open(library);
             Opened(form);
             return form;
+        }
+
+        /// <summary>Clicks a button of a form by its field name.</summary>
+        public static void Press(Form form, string button) {
+            Field<Button>(form, button).PerformClick();
         }
 
         /// <summary>A new empty folder for the test's files.</summary>
