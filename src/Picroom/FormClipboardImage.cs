@@ -59,22 +59,15 @@ namespace Picroom {
             try {
                 ClipBoardImage.Save(path, ImageFormat.Png);
             } catch (Exception ex) {
-                DeleteTempPath(tempPath);
+                FileUtils.DeleteTempPath(tempPath);
                 MessageBox.Show(this, "保存图片失败: " + ex.Message);
                 return;
             }
             owner.AddFiles(new string[] { path }, new DiskFileOperator(owner.database));
             // The library holds its own copy of the bytes, so the temp file is no longer needed.
-            DeleteTempPath(tempPath);
+            FileUtils.DeleteTempPath(tempPath);
             this.DialogResult = DialogResult.OK;
             this.Close();
-        }
-
-        private static void DeleteTempPath(string tempPath) {
-            try {
-                Directory.Delete(tempPath, true);
-            } catch (Exception) {
-            }
         }
     }
 }

@@ -50,7 +50,7 @@ namespace Picroom {
                     client.DownloadFile(uri, path);
                 }
             } catch (Exception ex) {
-                DeleteTempPath(tempPath);
+                FileUtils.DeleteTempPath(tempPath);
                 MessageBox.Show(this, "下载失败: " + ex.Message);
                 return;
             } finally {
@@ -59,7 +59,7 @@ namespace Picroom {
             }
             owner.AddFiles(new string[] { path }, new DiskFileOperator(owner.database));
             // The library holds its own copy of the bytes, so the temp file is no longer needed.
-            DeleteTempPath(tempPath);
+            FileUtils.DeleteTempPath(tempPath);
             this.DialogResult = DialogResult.OK;
             this.Close();
         }
@@ -80,13 +80,6 @@ namespace Picroom {
                 return DefaultFileName;
             }
             return name;
-        }
-
-        private static void DeleteTempPath(string tempPath) {
-            try {
-                Directory.Delete(tempPath, true);
-            } catch (Exception) {
-            }
         }
     }
 }

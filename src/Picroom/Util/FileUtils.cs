@@ -38,5 +38,15 @@ namespace Picroom.Util {
             Directory.CreateDirectory(path);
             return path;
         }
+
+        /// <summary>
+        /// 删除导入后不再需要的临时目录，删不掉时留下
+        /// </summary>
+        public static void DeleteTempPath(string tempPath) {
+            try {
+                Directory.Delete(tempPath, true);
+            } catch (Exception) {
+            }
+        }
     }
 }
