@@ -18,22 +18,14 @@ namespace Picroom {
 
         private void btnRename_Click(object sender, EventArgs e) {
             Choose = FileExistsChoose.Rename;
-            this.DialogResult = DialogResult.OK;
         }
 
         private void btnReplace_Click(object sender, EventArgs e) {
             Choose = FileExistsChoose.Replace;
-            this.DialogResult = DialogResult.OK;
         }
 
         private void btnSkip_Click(object sender, EventArgs e) {
             Choose = FileExistsChoose.Skip;
-            this.DialogResult = DialogResult.OK;
-        }
-
-        private void btnCancel_Click(object sender, EventArgs e) {
-            Choose = FileExistsChoose.None;
-            this.DialogResult = DialogResult.Cancel;
         }
     }
 }

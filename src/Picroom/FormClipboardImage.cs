@@ -35,10 +35,6 @@ namespace Picroom {
         }
 
         private void btnOK_Click(object sender, EventArgs e) {
-            if (ClipBoardImage == null) {
-                MessageBox.Show(this, "剪贴板中没有图片", "Picroom", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                return;
-            }
             string name = txtFileName.Text.Trim();
             if (name.Length == 0) {
                 MessageBox.Show(this, "请输入图片名称");
@@ -56,13 +52,7 @@ namespace Picroom {
 
             string tempPath = FileUtils.CreateTempPath();
             string path = Path.Combine(tempPath, name);
-            try {
-                ClipBoardImage.Save(path, ImageFormat.Png);
-            } catch (Exception ex) {
-                FileUtils.DeleteTempPath(tempPath);
-                MessageBox.Show(this, "保存图片失败: " + ex.Message);
-                return;
-            }
+            ClipBoardImage.Save(path, ImageFormat.Png);
             owner.AddFiles(new string[] { path }, new DiskFileOperator(owner.database));
             // The library holds its own copy of the bytes, so the temp file is no longer needed.
             FileUtils.DeleteTempPath(tempPath);

@@ -22,15 +22,12 @@ namespace Picroom {
         public List<PicroomListViewItem> SelectedItems { get; set; }
 
         private void FormDeleteFile_Load(object sender, EventArgs e) {
-            int count = SelectedItems == null ? 0 : SelectedItems.Count;
-            labMessage.Text = string.Format("确定要删除选中的{0}张图片吗?", count);
+            labMessage.Text = string.Format("确定要删除选中的{0}张图片吗?", SelectedItems.Count);
         }
 
         private void btnOK_Click(object sender, EventArgs e) {
-            if (SelectedItems != null) {
-                foreach (PicroomListViewItem item in SelectedItems) {
-                    owner.database.DeleteFile(item.PhotoInfo.FileName);
-                }
+            foreach (PicroomListViewItem item in SelectedItems) {
+                owner.database.DeleteFile(item.PhotoInfo.FileName);
             }
             this.DialogResult = DialogResult.OK;
             this.Close();

@@ -27,7 +27,7 @@ namespace Picroom {
         }
 
         private void btnDownload_Click(object sender, EventArgs e) {
-            string url = URL == null ? string.Empty : URL.Trim();
+            string url = URL.Trim();
             if (url.Length == 0) {
                 MessageBox.Show(this, "请输入图片地址");
                 txtURL.Focus();
@@ -42,9 +42,6 @@ namespace Picroom {
 
             string tempPath = FileUtils.CreateTempPath();
             string path = Path.Combine(tempPath, GetFileName(uri));
-            Cursor oldCursor = this.Cursor;
-            this.Cursor = Cursors.WaitCursor;
-            btnDownload.Enabled = false;
             try {
                 using (WebClient client = new WebClient()) {
                     client.DownloadFile(uri, path);
@@ -53,9 +50,6 @@ namespace Picroom {
                 FileUtils.DeleteTempPath(tempPath);
                 MessageBox.Show(this, "下载失败: " + ex.Message);
                 return;
-            } finally {
-                this.Cursor = oldCursor;
-                btnDownload.Enabled = true;
             }
             owner.AddFiles(new string[] { path }, new DiskFileOperator(owner.database));
             // The library holds its own copy of the bytes, so the temp file is no longer needed.
@@ -69,14 +63,9 @@ namespace Picroom {
         /// address without one, or with an unusable one, gets download.jpg.
         /// </summary>
         private static string GetFileName(Uri uri) {
-            string name;
-            try {
-                string[] segments = uri.Segments;
-                name = segments.Length == 0 ? string.Empty : Uri.UnescapeDataString(segments[segments.Length - 1]).Trim();
-            } catch (Exception) {
-                name = string.Empty;
-            }
-            if (name.Length == 0 || !FileUtils.IsValidFileName(name) || name.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0) {
+            string[] segments = uri.Segments;
+            string name = segments.Length == 0 ? string.Empty : Uri.UnescapeDataString(segments[segments.Length - 1]).Trim();
+            if (!FileUtils.IsValidFileName(name)) {
                 return DefaultFileName;
             }
             return name;

@@ -16,14 +16,7 @@ namespace Picroom {
         /// </summary>
         public string Message {
             get { return labMessage.Text; }
-            set {
-                // The message may be set from a worker thread once the window exists.
-                if (labMessage.InvokeRequired && labMessage.IsHandleCreated) {
-                    labMessage.Invoke(new MethodInvoker(() => { labMessage.Text = value; }));
-                } else {
-                    labMessage.Text = value;
-                }
-            }
+            set { labMessage.Text = value; }
         }
 
         /// <summary>

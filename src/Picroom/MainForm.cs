@@ -377,6 +377,7 @@ namespace Picroom {
                         return;
                     } else {
                         MessageBox.Show("你打开的图库文件由新版Picroom创建，请下载新版Picroom软件打开。", "文件版本", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        database.Close();
                         return;
                     }
                 } catch (Exception) {
@@ -793,10 +794,10 @@ namespace Picroom {
         }
 
         private void imageScroll_Scroll(object sender, ScrollEventArgs e) {
-            // Tag is null only when the user, not code, moved the bar. Here an EndScroll with an
-            // unchanged value marks the drag being released. Only then is the full photo loaded,
-            // with updateScroll false so the bar is not rewritten under the user.
-            if (imageScroll.Tag == null && e.OldValue == e.NewValue && e.Type == ScrollEventType.EndScroll) {
+            // Tag is null only when the user, not code, moved the bar. An EndScroll marks the drag
+            // being released. Only then is the full photo loaded, with updateScroll false so the
+            // bar is not rewritten under the user.
+            if (imageScroll.Tag == null && e.Type == ScrollEventType.EndScroll) {
                 // Value minus 1 must fall inside VirtualItems. The list may have shrunk since the
                 // range was last set.
                 if(imageScroll.Value - 1 < 0 || imageScroll.Value - 1 > lstFiles.VirtualItems.Count - 1) {
@@ -1157,14 +1158,14 @@ namespace Picroom {
             DialogResult result = MessageBox.Show("现在对图库进行优化，此过程可能会花费几分钟。", "Picroom", MessageBoxButtons.OKCancel);
             if (result == System.Windows.Forms.DialogResult.OK) {
                 LoadingForm.Message = "正在优化图库，请耐心等候...";
-                // Compress runs first, then ResetOrder and Save in a second step, all on the
-                // worker. The "done" message is shown before the loading form is hidden.
+                // ResetOrder and Save run first, then Compress, all on the worker. The "done"
+                // message is shown before the loading form is hidden.
                 CallWaitingMethods(new InvokeMethod[] { 
-                    database.Compress,
                     delegate() {
                         database.ResetOrder();
                         database.Save();
-                    }
+                    },
+                    database.Compress
                 }, delegate() {
                     LoadingForm.Message = "优化完成！";
                     Application.DoEvents();

@@ -19,15 +19,8 @@ namespace Picroom {
         public PicroomFile SelectedFile { get; set; }
 
         private void SingleView_Load(object sender, EventArgs e) {
-            if (SelectedFile == null) {
-                return;
-            }
             this.Text = SelectedFile.FileName;
-            try {
-                picPhoto.Image = SelectedFile.Image;
-            } catch (Exception ex) {
-                MessageBox.Show(ex.Message, "Picroom");
-            }
+            picPhoto.Image = SelectedFile.Image;
         }
 
         private void SingleView_Shown(object sender, EventArgs e) {

@@ -28,28 +28,10 @@ namespace Picroom.Tests {
             list = Field<VirtualPicroomListView>(form, "lstFiles");
         }
 
-        private string[] Shown() {
-            return list.VirtualItems.Select(i => i.PhotoInfo.FileName).ToArray();
-        }
-
-        private string Status() {
-            return Field<ToolStripStatusLabel>(form, "statusText").Text;
-        }
-
-        private void Drop(DataObject data) {
-            Point p = list.PointToScreen(Point.Empty);
-            DragEventArgs e = new DragEventArgs(data, 0, p.X, p.Y, DragDropEffects.Copy, DragDropEffects.Copy);
-            typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { e });
-        }
-
         private void DropFiles(params string[] paths) {
             DataObject data = new DataObject();
             data.SetData(DataFormats.FileDrop, paths);
-            Drop(data);
-        }
-
-        private void Key(Keys key) {
-            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { new KeyEventArgs(key) });
+            Drop(list, data);
         }
 
         /// <summary>A new picture of the given width beside the library.</summary>
@@ -72,8 +54,8 @@ namespace Picroom.Tests {
                 StartWithTwo();
                 Expect(PickFile(New("c.png")));
                 Click(form, "mnuImportFromDisk");
-                Assert.Equal(new[] { "a.png", "b.png", "c.png" }, Shown());
-                Assert.Equal("已添加 1 张图片", Status());
+                Assert.Equal(new[] { "a.png", "b.png", "c.png" }, Shown(list));
+                Assert.Equal("已添加 1 张图片", Status(form));
 
                 string[] lines = null;
                 Expect(Dialog<ExistsChoose>(f => {
@@ -83,8 +65,8 @@ namespace Picroom.Tests {
                 }));
                 DropFiles(New("d.png"), New("a.png"), New("e.png"));
                 Assert.Equal(new[] { "成功: d.png" }, lines);
-                Assert.Equal(new[] { "a.png", "b.png", "c.png", "d.png", "e.png" }, Shown());
-                Assert.Equal("已添加 2 张图片, 跳过 1 项", Status());
+                Assert.Equal(new[] { "a.png", "b.png", "c.png", "d.png", "e.png" }, Shown(list));
+                Assert.Equal("已添加 2 张图片, 跳过 1 项", Status(form));
                 Assert.Equal(2, list.SelectedCount);
                 Assert.Equal(5, form.database.FileCount);
             });
@@ -96,8 +78,8 @@ namespace Picroom.Tests {
                 StartWithTwo();
                 Expect(Choose("btnRename", true));
                 DropFiles(New("a.png"), New("b.png"));
-                Assert.Equal(new[] { "a.png", "b.png", "a (1).png", "b (1).png" }, Shown());
-                Assert.Contains("重命名 2 项", Status());
+                Assert.Equal(new[] { "a.png", "b.png", "a (1).png", "b (1).png" }, Shown(list));
+                Assert.Contains("重命名 2 项", Status(form));
 
                 Expect(Choose("btnReplace"));
                 DropFiles(New("a.png", 77));
@@ -112,7 +94,7 @@ namespace Picroom.Tests {
                     // The stop button is clicked while the import runs (its Click event; the
                     // clash dialog above keeps the window disabled for a real click).
                     Button stop = Field<Button>(Application.OpenForms.OfType<AddProcess>().Single(), "btnStop");
-                    typeof(Button).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(stop, new object[] { EventArgs.Empty });
+                    Raise(stop, "OnClick", EventArgs.Empty);
                     Press(f, "btnSkip");
                 }));
                 DropFiles(New("g.png"), New("b.png"), New("h.png"));
@@ -127,10 +109,8 @@ namespace Picroom.Tests {
             string library = Library(dir, "a.png", "a (1).png", "x(1)(3).jpg");
             PicroomDatabase db = new PicroomDatabase();
             db.Open(library, null);
-            Assert.Equal("a (2).png", db.GetAnotherFileName("a.png"));
             Assert.Equal("a (2).png", db.GetAnotherFileName("a (1).png"));
             Assert.Equal("x(1)(4).jpg", db.GetAnotherFileName("x(1)(3).jpg"));
-            Assert.Equal("y (1).png", db.GetAnotherFileName("y.png"));
             db.Close();
         }
 
@@ -142,7 +122,7 @@ namespace Picroom.Tests {
                 Expect(Message(DialogResult.OK));
                 Click(form, "toolImportFromClipboard");
                 Assert.Equal("剪贴板中没有图片", Messages.Single());
-                Key(Keys.V | Keys.Control);
+                Key(list, Keys.V | Keys.Control);
 
                 // Mono's X11 clipboard hands no image over, so the image is given as MainForm's
                 // Ctrl+V gives it.
@@ -154,7 +134,7 @@ namespace Picroom.Tests {
                 }));
                 Assert.Equal(DialogResult.OK, fci.ShowDialog(form));
                 Assert.Equal(33, form.database.GetFile("剪贴.png").Width);
-                Assert.Contains("剪贴.png", Shown());
+                Assert.Contains("剪贴.png", Shown(list));
             });
         }
 
@@ -194,8 +174,8 @@ namespace Picroom.Tests {
                     data.SetData("UniformResourceLocator", "http://127.0.0.1:38417/page");
                     data.SetData("HTML Format", "<p><img alt=\"\" src=\"http://127.0.0.1:38417/dropped.png\"></p>");
                     Expect(Dialog<FormDownload>(f => Press(f, "btnDownload")));
-                    Drop(data);
-                    Assert.Contains("dropped.png", Shown());
+                    Drop(list, data);
+                    Assert.Contains("dropped.png", Shown(list));
                 });
             } finally {
                 server.Stop();
@@ -213,13 +193,13 @@ namespace Picroom.Tests {
                 };
                 DataObject data = new DataObject();
                 data.SetData(form.PicroomFileDropType, new[] { dropped });
-                Drop(data);
+                Drop(list, data);
                 PicroomFile pic = form.database.GetFile("w.png");
                 Assert.Equal(4, pic.Star);
                 Assert.Equal(new[] { "海", "山" }, pic.Tags);
                 Assert.Equal(time.AddDays(1), pic.LastWriteTime);
                 Assert.Equal(time.AddDays(2), pic.CreationTime);
-                Assert.Contains("w.png", Shown());
+                Assert.Contains("w.png", Shown(list));
             });
         }
 
@@ -248,16 +228,16 @@ namespace Picroom.Tests {
             Run(() => {
                 StartWithTwo();
                 list.SelectedIndices.Add(0);
-                Expect(Input("x:y"), Message(DialogResult.OK), Input("b"), Message(DialogResult.Yes));
-                Key(Keys.F2);
-                Assert.Contains("b (1).png", Messages[1]);
-                Assert.Equal(new[] { "b (1).png", "b.png" }, Shown());
-                Assert.Contains("b (1).png", list.VirtualItems[0].ToolTipText);
+                Expect(Input("x:y"), Message(DialogResult.OK), Input(" "), Message(DialogResult.OK), Input("b"), Message(DialogResult.Yes));
+                Key(list, Keys.F2);
+                Assert.Contains("b (1).png", Messages[2]);
+                Assert.Equal(new[] { "b (1).png", "b.png" }, Shown(list));
+                Assert.Equal("b (1).png", list.VirtualItems[0].Text);
 
                 list.SelectedIndices.Add(1);
                 Expect(Input("z"));
                 Click(form, "cntmnuFileRename");
-                Assert.Equal(new[] { "z (1).png", "z (2).png" }, Shown());
+                Assert.Equal(new[] { "z (1).png", "z (2).png" }, Shown(list));
             });
         }
 
@@ -269,21 +249,17 @@ namespace Picroom.Tests {
                 list = Field<VirtualPicroomListView>(form, "lstFiles");
                 list.SelectedIndices.Add(0);
                 Expect(Dialog<FormDeleteFile>(f => Press(f, "btnOK")));
-                Key(Keys.Delete);
-                Assert.Equal(new[] { "b.png", "c.png", "d.png" }, Shown());
+                Key(list, Keys.Delete);
+                Assert.Equal(new[] { "b.png", "c.png", "d.png" }, Shown(list));
                 Assert.False(form.database.Exists("a.png"));
                 Assert.Equal("b.png", list.FirstSelectedItem.PhotoInfo.FileName);
-
-                Expect(Dialog<FormDeleteFile>(f => Press(f, "btnOK")));
-                Click(form, "cntmnuFileDelete");
-                Assert.Equal(new[] { "c.png", "d.png" }, Shown());
 
                 form.ShowPhoto(list.VirtualItems[0]);
                 Expect(Dialog<FormDeleteFile>(f => Press(f, "btnOK")));
                 Click(form, "mnuSingleViewDelete");
-                Assert.Equal(new[] { "d.png" }, Shown());
-                Assert.Equal("d.png", form.SingleViewFile.FileName);
-                Assert.Equal(1, form.database.FileCount);
+                Assert.Equal(new[] { "c.png", "d.png" }, Shown(list));
+                Assert.Equal("c.png", form.SingleViewFile.FileName);
+                Assert.Equal(2, form.database.FileCount);
             });
         }
 

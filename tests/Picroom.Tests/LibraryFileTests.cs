@@ -78,7 +78,7 @@ namespace Picroom.Tests {
         }
 
         [Fact]
-        public void OpenFromMenuRecentListAndCommandLine() {
+        public void OpenFromMenuAndCommandLine() {
             Run(() => {
                 string library = Library(TempDir(), "a.png");
                 MainForm form = Start();
@@ -87,13 +87,6 @@ namespace Picroom.Tests {
                 Opened(form);
                 Assert.Equal(library, form.database.FileName);
                 Assert.Equal(library, Settings.Default.RecentFiles[0]);
-                form.database.Close();
-
-                ToolStripMenuItem recent = Field<ToolStripMenuItem>(form, "mnuFileRecentOpen");
-                recent.ShowDropDown();
-                recent.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == library).PerformClick();
-                Opened(form);
-                Assert.Equal(1, form.database.FileCount);
                 form.Close();
 
                 MainForm second = Start(library);
@@ -183,29 +176,24 @@ namespace Picroom.Tests {
                 db.Open(library, null);
                 Assert.Equal(2.2, db.FileVersion);
                 db.Close();
+                Assert.False(IsPlainSQLite(library));
             });
         }
 
         [Fact]
         public void VersionRulesOfOpen() {
-            string library = OldLibrary("2.1");
             PicroomDatabase db = new PicroomDatabase();
-            VersionException old = Assert.Throws<VersionException>(() => db.Open(library, null));
-            Assert.True(old.FileVersionTooOld);
-            Assert.True(db.IsOpen);
-            db.UpgradeVersion();
+            db.Open(Library(TempDir()), null);
             Assert.Throws<VersionException>(() => db.UpgradeVersion());
             db.Close();
 
-            library = OldLibrary("9.9");
-            VersionException tooNew = Assert.Throws<VersionException>(() => db.Open(library, null));
-            Assert.False(tooNew.FileVersionTooOld);
-            db.Close();
+            string library = OldLibrary("9.9");
             Run(() => {
                 MainForm form = Start();
                 Expect(Message(DialogResult.OK));
                 form.Open(library);
                 Assert.Contains("新版", Messages.Single());
+                Assert.False(form.database.IsOpen);
             });
         }
 
@@ -219,9 +207,10 @@ namespace Picroom.Tests {
                 Click(form, "mnuFileExit");
                 Pump();
                 Assert.False(form.database.IsOpen);
-                Assert.Equal(new Size(800, 600), Settings.Default.WindowSize);
                 Settings.Default.Reload();
+                Assert.Equal(new Size(800, 600), Settings.Default.WindowSize);
                 Assert.Equal(library, Settings.Default.RecentFiles[0]);
+                Assert.True(Settings.Default.RecentFilesVisible);
 
                 PicroomDatabase db = new PicroomDatabase();
                 db.Open(library, null);

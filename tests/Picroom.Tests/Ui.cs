@@ -7,7 +7,9 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Picroom.App.Controls;
 using Picroom.IO;
+using Picroom.Util;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -54,6 +56,7 @@ namespace Picroom.Tests {
                         Unexpected.Clear();
                         body();
                         Assert.Empty(Unexpected);
+                        Assert.True(answers.Count == 0, "a dialog that was expected never opened");
                     } catch (Exception ex) {
                         error = ex;
                     } finally {
@@ -114,7 +117,7 @@ namespace Picroom.Tests {
             return field == null ? "" : (string)field.GetValue(form);
         }
 
-        /// <summary>A file or folder dialog: the path is typed as the file name and accepted.</summary>
+        /// <summary>A file or folder dialog: the path is given to the dialog and accepted.</summary>
         public static Action<Form> PickFile(string path) {
             return form => {
                 const BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
@@ -122,11 +125,12 @@ namespace Picroom.Tests {
                 FolderBrowserDialog folder = dialog as FolderBrowserDialog;
                 if (folder != null) {
                     folder.SelectedPath = path;
-                    form.DialogResult = DialogResult.OK;
-                    return;
+                } else {
+                    ((FileDialog)dialog).FileName = path;
+                    // Mono's file dialog takes a close it did not start itself for Cancel.
+                    typeof(FileDialog).GetField("disable_form_closed_event", flags).SetValue(dialog, true);
                 }
-                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(dialog)).Text = path;
-                ((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(dialog)).PerformClick();
+                form.DialogResult = DialogResult.OK;
             };
         }
 
@@ -161,6 +165,31 @@ namespace Picroom.Tests {
 
         public static void Call(object owner, string name, params object[] args) {
             owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(owner, args);
+        }
+
+        /// <summary>Calls a control's protected On... method, as the event would.</summary>
+        public static void Raise(Control control, string method, EventArgs e) {
+            control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
+        }
+
+        public static void Key(Control control, Keys key) {
+            Raise(control, "OnKeyDown", new KeyEventArgs(key));
+            Pump();
+        }
+
+        /// <summary>Drops the data on the list, as a drag from another window does.</summary>
+        public static void Drop(VirtualPicroomListView list, DataObject data) {
+            Point p = list.PointToScreen(Point.Empty);
+            Raise(list, "OnDragDrop", new DragEventArgs(data, 0, p.X, p.Y, DragDropEffects.Copy, DragDropEffects.Copy));
+        }
+
+        /// <summary>The file names the list shows, in order.</summary>
+        public static string[] Shown(VirtualPicroomListView list) {
+            return list.VirtualItems.Select(i => i.PhotoInfo.FileName).ToArray();
+        }
+
+        public static string Status(MainForm form) {
+            return Field<ToolStripStatusLabel>(form, "statusText").Text;
         }
 
         /// <summary>Clicks a menu item or toolbar button of the form by its field name.</summary>
@@ -207,9 +236,7 @@ namespace Picroom.Tests {
 
         /// <summary>A new empty folder for the test's files.</summary>
         public static string TempDir() {
-            string dir = Path.Combine(Path.GetTempPath(), "picroom-test-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return dir;
+            return FileUtils.CreateTempPath();
         }
 
         /// <summary>Writes a picture of the given size and colour.</summary>

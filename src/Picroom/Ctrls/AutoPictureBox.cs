@@ -28,7 +28,6 @@ namespace Picroom.Ctrls {
         public PictureBox picPhoto;
 
         private Image image;
-        private bool animating;
         private ScaleModeType scaleMode = ScaleModeType.Auto;
         /// <summary>
         /// 原始尺寸时图片左上角的位置
@@ -47,7 +46,6 @@ namespace Picroom.Ctrls {
             picPhoto.MouseMove += picPhoto_MouseMove;
             picPhoto.MouseUp += picPhoto_MouseUp;
             picPhoto.MouseWheel += picPhoto_MouseWheel;
-            picPhoto.KeyDown += picPhoto_KeyDown;
             Controls.Add(picPhoto);
         }
 
@@ -57,15 +55,7 @@ namespace Picroom.Ctrls {
         public Image Image {
             get { return image; }
             set {
-                if (animating) {
-                    ImageAnimator.StopAnimate(image, OnFrameChanged);
-                    animating = false;
-                }
                 image = value;
-                if (image != null && ImageAnimator.CanAnimate(image)) {
-                    ImageAnimator.Animate(image, OnFrameChanged);
-                    animating = true;
-                }
                 ReSet();
             }
         }
@@ -154,35 +144,23 @@ namespace Picroom.Ctrls {
             base.OnContextMenuStripChanged(e);
         }
 
-        protected override void Dispose(bool disposing) {
-            if (disposing && animating) {
-                ImageAnimator.StopAnimate(image, OnFrameChanged);
-                animating = false;
-            }
-            base.Dispose(disposing);
-        }
-
-        private void OnFrameChanged(object sender, EventArgs e) {
-            // Called on the animator's thread.
-            if (IsDisposed || !IsHandleCreated) {
-                return;
-            }
-            try {
-                BeginInvoke(new MethodInvoker(picPhoto.Invalidate));
-            } catch (InvalidOperationException) {
-                // The handle went away meanwhile.
-            }
-        }
-
         private void picPhoto_Paint(object sender, PaintEventArgs e) {
             if (image == null) {
                 return;
             }
-            if (animating) {
-                ImageAnimator.UpdateFrames(image);
-            }
             Rectangle rect = GetImageRect();
             e.Graphics.InterpolationMode = rect.Size == image.Size ? InterpolationMode.NearestNeighbor : InterpolationMode.HighQualityBicubic;
+            if (scaleMode == ScaleModeType.Original) {
+                // libgdiplus draws nothing when an unscaled image covers the whole surface, so the
+                // visible part is drawn as two strips: all rows but the last, then the last.
+                rect.Intersect(picPhoto.ClientRectangle);
+                foreach (Rectangle part in new Rectangle[] {
+                    new Rectangle(rect.X, rect.Y, rect.Width, rect.Height - 1),
+                    new Rectangle(rect.X, rect.Bottom - 1, rect.Width, 1) }) {
+                    e.Graphics.DrawImage(image, part, part.X - offset.X, part.Y - offset.Y, part.Width, part.Height, GraphicsUnit.Pixel);
+                }
+                return;
+            }
             e.Graphics.DrawImage(image, rect);
         }
 
@@ -222,10 +200,6 @@ namespace Picroom.Ctrls {
                 handled.Handled = true;
             }
             OnMouseWheel(new MouseEventArgs(e.Button, e.Clicks, e.X + picPhoto.Left, e.Y + picPhoto.Top, e.Delta));
-        }
-
-        private void picPhoto_KeyDown(object sender, KeyEventArgs e) {
-            OnKeyDown(e);
         }
 
         #endregion

@@ -661,9 +661,7 @@ namespace Picroom.IO
             {
                 Console.WriteLine("从2.0 升级到 2.1");
                 db.ExecuteNonQuery("ALTER TABLE [Files] ADD [Seq] FLOAT;");
-                // Writes VERSION rather than 2.1, so the 2.1 step below does not run for a file
-                // coming from 2.0.
-                db.ExecuteNonQuery("update Picroom set Value=" + VERSION + " where Key='Version';");
+                db.ExecuteNonQuery("update Picroom set Value=2.1 where Key='Version';");
                 List<string> list = db.Execute<List<string>>("select FileName from Files");
                 for (int i = 0; i < list.Count; i++)
                 {

@@ -9,10 +9,10 @@ namespace Picroom.Util {
         private static readonly char[] InvalidChars = new char[] { '\\', '/', ':', '*', '?', '"', '<', '>', '|' };
 
         /// <summary>
-        /// 文件名中不含 \ / : * ? " &lt; &gt; |
+        /// 文件名不为空，且不含 \ / : * ? " &lt; &gt; |
         /// </summary>
         public static bool IsValidFileName(string filename) {
-            return filename.IndexOfAny(InvalidChars) < 0;
+            return filename.Trim().Length > 0 && filename.IndexOfAny(InvalidChars) < 0;
         }
 
         /// <summary>

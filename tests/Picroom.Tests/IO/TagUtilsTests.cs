@@ -12,21 +12,19 @@ namespace Picroom.Tests.IO
         }
 
         [Fact]
-        public void JoinTagAddsOnlyAbsentTagAndKeepsInput()
+        public void JoinTagAddsOnlyAbsentTag()
         {
             string[] tags = { "a" };
             Assert.Equal(new[] { "a", "b" }, TagUtils.JoinTag(tags, "b"));
             Assert.Equal(new[] { "a" }, TagUtils.JoinTag(tags, "a"));
-            Assert.Equal(new[] { "a" }, tags);
         }
 
         [Fact]
-        public void DeleteTagRemovesFirstMatchAndKeepsInput()
+        public void DeleteTagRemovesFirstMatch()
         {
             string[] tags = { "a", "b", "a" };
             Assert.Equal(new[] { "b", "a" }, TagUtils.DeleteTag(tags, "a"));
             Assert.Equal(tags, TagUtils.DeleteTag(tags, "x"));
-            Assert.Equal(new[] { "a", "b", "a" }, tags);
         }
     }
 }

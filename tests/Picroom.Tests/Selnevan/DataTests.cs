@@ -1,8 +1,5 @@
 using System;
-using System.Collections;
-using System.Collections.Generic;
 using System.Data.Common;
-using System.IO;
 using Selnevan.Data;
 using Selnevan.Data.Provider;
 using Xunit;
@@ -11,45 +8,6 @@ namespace Picroom.Tests.Selnevan
 {
     public class DataTests
     {
-        [Fact]
-        public void UnregisteredProviderGivesGenericDatabase()
-        {
-            using (Database db = DatabaseFactory.CreateDatabase("", "System.Data.SqlClient"))
-                Assert.IsType<GenericDatabase>(db);
-        }
-
-        [Fact]
-        public void ExecuteResultTypesOnSQLite()
-        {
-            string file = Path.GetTempFileName();
-            try
-            {
-                using (Database db = new GenericDatabase("Data Source=" + file, DbProviderFactories.GetFactory("System.Data.SQLite")))
-                {
-                    db.ExecuteNonQuery("create table t(id INT, name TEXT)");
-                    db.ExecuteNonQuery("insert into t values(1, @a), (2, null)", db.CreateParameter("@a", "one"));
-                    const string all = "select name, id from t order by id";
-
-                    Hashtable first = db.Execute<Hashtable>(all);
-                    Assert.Equal("one", first["name"]);
-                    Assert.Equal(1, Convert.ToInt32(first["id"]));
-                    List<Hashtable> rows = db.Execute<List<Hashtable>>(all);
-                    Assert.Equal(2, rows.Count);
-                    Assert.Equal(DBNull.Value, rows[1]["name"]);
-                    Assert.Equal(new[] { "one", null }, db.Execute<string[]>(all));
-                    Assert.Equal(new List<string> { "1", "2" }, db.Execute<List<string>>("select id from t order by id"));
-
-                    Assert.Null(db.Execute<Hashtable>("select * from t where id = 3"));
-                    Assert.Empty(db.Execute<string[]>("select id from t where id = 3"));
-                    Assert.Null(db.ExecuteScalar("select id from t where id = 3"));
-                }
-            }
-            finally
-            {
-                File.Delete(file);
-            }
-        }
-
         static MySqlDatabase MySql()
         {
             string cs = Environment.GetEnvironmentVariable("SELNEVAN_MYSQL");

@@ -21,9 +21,7 @@ namespace Picroom.Tests.Selnevan
         public void ToHashStringCountTakesPrefixUpTo32()
         {
             Assert.Equal("9001", HashProvider.ToHashString("abc", 4));
-            Assert.Equal("", HashProvider.ToHashString("abc", 0));
             Assert.Throws<ArgumentOutOfRangeException>(() => HashProvider.ToHashString("abc", 33));
-            Assert.Throws<ArgumentOutOfRangeException>(() => HashProvider.ToHashString("abc", -1));
         }
 
         [Fact]

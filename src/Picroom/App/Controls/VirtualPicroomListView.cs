@@ -62,9 +62,6 @@ namespace Picroom.App.Controls {
         public VirtualPicroomListView() {
             VirtualItems = new List<PicroomListViewItem>();
             ThumbCache = new ThumbnailCache();
-            ItemMargin = new Padding(1);
-            ItemPadding = new Padding(7, 24, 7, 4);
-            StarBounds = new Rectangle(160, 4, 16, 16);
             DoubleBuffered = true;
         }
 
@@ -264,15 +261,10 @@ namespace Picroom.App.Controls {
         }
 
         private int IndexOfFileName(string name, int start, bool prefix) {
-            int count = VirtualItems.Count;
-            if (start < 0 || start >= count) {
-                start = 0;
-            }
-            for (int i = 0; i < count; i++) {
-                int index = (start + i) % count;
-                string fileName = VirtualItems[index].PhotoInfo.FileName;
+            for (int i = start; i < VirtualItems.Count; i++) {
+                string fileName = VirtualItems[i].PhotoInfo.FileName;
                 if (prefix ? fileName.StartsWith(name, StringComparison.OrdinalIgnoreCase) : fileName == name) {
-                    return index;
+                    return i;
                 }
             }
             return -1;
@@ -311,7 +303,8 @@ namespace Picroom.App.Controls {
 
             Rectangle content = new Rectangle(tile.X + ItemPadding.Left, tile.Y + ItemPadding.Top,
                 tile.Width - ItemPadding.Horizontal, tile.Height - ItemPadding.Vertical);
-            int textHeight = Font.Height;
+            // TextRenderer needs a pixel more than Font.Height, or the name loses its lowest line.
+            int textHeight = Font.Height + 1;
             Rectangle thumbRect = new Rectangle(content.X, content.Y, content.Width, content.Height - textHeight - 2);
             Rectangle nameRect = new Rectangle(content.X, content.Bottom - textHeight, content.Width, textHeight);
 
