@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Picroom.App.Controls;
 using Picroom.Ctrls;
 using Picroom.IO;
+using Picroom.Util;
 using Xunit;
 using static Picroom.Tests.Ui;
 
@@ -19,7 +20,7 @@ namespace Picroom.Tests {
 
         /// <summary>c.png (2 days ago), a.png (yesterday) and b.png (today), added in that order.</summary>
         private void StartWithThree() {
-            string dir = TempDir();
+            string dir = FileUtils.CreateTempPath();
             string library = Library(dir);
             PicroomDatabase db = new PicroomDatabase();
             db.Open(library, null);

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using Picroom.App.Controls;
 using Picroom.IO;
 using Picroom.Plugin;
+using Picroom.Util;
 using Xunit;
 using static Picroom.Tests.Ui;
 
@@ -22,7 +23,7 @@ namespace Picroom.Tests {
 
         /// <summary>A library holding a.png (40x30) and b.png.</summary>
         private void StartWithTwo() {
-            dir = TempDir();
+            dir = FileUtils.CreateTempPath();
             form = StartWith(Library(dir, "a.png", "b.png"));
             list = Field<VirtualPicroomListView>(form, "lstFiles");
         }
@@ -104,7 +105,7 @@ namespace Picroom.Tests {
 
         [Fact]
         public void GetAnotherFileNameFindsTheNextFreeName() {
-            string dir = TempDir();
+            string dir = FileUtils.CreateTempPath();
             string library = Library(dir, "a.png", "a (1).png", "x(1)(3).jpg");
             PicroomDatabase db = new PicroomDatabase();
             db.Open(library, null);
@@ -146,7 +147,7 @@ namespace Picroom.Tests {
                 try {
                     while (true) {
                         HttpListenerContext c = server.GetContext();
-                        byte[] png = System.IO.File.ReadAllBytes(Picture(TempDir(), "p.png", 61, 10, Color.Black));
+                        byte[] png = System.IO.File.ReadAllBytes(Picture(FileUtils.CreateTempPath(), "p.png", 61, 10, Color.Black));
                         c.Response.OutputStream.Write(png, 0, png.Length);
                         c.Response.Close();
                     }
@@ -206,7 +207,7 @@ namespace Picroom.Tests {
         public void ExportWritesOnePictureOrSeveralIntoAFolder() {
             Run(() => {
                 StartWithTwo();
-                string target = TempDir();
+                string target = FileUtils.CreateTempPath();
                 list.SelectedIndices.Add(0);
                 Expect(PickFile(Path.Combine(target, "one.png")));
                 Click(form, "toolExportFiles");
@@ -243,7 +244,7 @@ namespace Picroom.Tests {
         [Fact]
         public void DeleteRemovesPicturesAndSelectsTheNext() {
             Run(() => {
-                dir = TempDir();
+                dir = FileUtils.CreateTempPath();
                 form = StartWith(Library(dir, "a.png", "b.png", "c.png", "d.png"));
                 list = Field<VirtualPicroomListView>(form, "lstFiles");
                 list.SelectedIndices.Add(0);

@@ -8,6 +8,7 @@ using System.Text;
 using System.Windows.Forms;
 using Picroom.IO;
 using Picroom.Properties;
+using Picroom.Util;
 using Xunit;
 using static Picroom.Tests.Ui;
 
@@ -18,7 +19,7 @@ namespace Picroom.Tests {
     public class LibraryFileTests {
         /// <summary>A plain (unencrypted) library of an older version: 2.1, or 2.0 without Seq.</summary>
         private static string OldLibrary(string version) {
-            string path = Library(TempDir(), "a.png", "b.png");
+            string path = Library(FileUtils.CreateTempPath(), "a.png", "b.png");
             using (SQLiteConnection c = new SQLiteConnection("Data Source=" + path)) {
                 c.SetPassword(global::Selnevan.Security.HashProvider.ToHashString(string.Empty));
                 c.Open();
@@ -50,7 +51,7 @@ namespace Picroom.Tests {
         [Fact]
         public void StartShowsCoverWithRecentLibraries() {
             Run(() => {
-                string library = Library(TempDir());
+                string library = Library(FileUtils.CreateTempPath());
                 Settings.Default.RecentFiles = new StringCollection { library };
                 MainForm form = Start();
                 Assert.Equal(MainForm.ViewModeType.COVER, form.ViewMode);
@@ -65,7 +66,7 @@ namespace Picroom.Tests {
         [Fact]
         public void NewCreatesEncryptedEmptyLibraryAndOpensIt() {
             Run(() => {
-                string path = Path.Combine(TempDir(), "new.picroom");
+                string path = Path.Combine(FileUtils.CreateTempPath(), "new.picroom");
                 MainForm form = Start();
                 Expect(PickFile(path));
                 Click(form, "mnuFileCreate");
@@ -80,7 +81,7 @@ namespace Picroom.Tests {
         [Fact]
         public void OpenFromMenuAndCommandLine() {
             Run(() => {
-                string library = Library(TempDir(), "a.png");
+                string library = Library(FileUtils.CreateTempPath(), "a.png");
                 MainForm form = Start();
                 Expect(PickFile(library));
                 Click(form, "mnuFileOpen");
@@ -98,7 +99,7 @@ namespace Picroom.Tests {
         [Fact]
         public void PasswordIsAskedAgainWhenWrongAndCancelLeavesNothingOpen() {
             Run(() => {
-                string library = Library(TempDir(), "a.png");
+                string library = Library(FileUtils.CreateTempPath(), "a.png");
                 PicroomDatabase db = new PicroomDatabase();
                 db.Open(library, null);
                 db.ChangePassword("secret");
@@ -122,7 +123,7 @@ namespace Picroom.Tests {
         [Fact]
         public void SecurityMenuSetsChangesAndRemovesThePassword() {
             Run(() => {
-                string library = Library(TempDir(), "a.png");
+                string library = Library(FileUtils.CreateTempPath(), "a.png");
                 MainForm form = StartWith(library);
 
                 Expect(Input("one"), Input("two"), Message(DialogResult.OK));
@@ -183,7 +184,7 @@ namespace Picroom.Tests {
         [Fact]
         public void VersionRulesOfOpen() {
             PicroomDatabase db = new PicroomDatabase();
-            db.Open(Library(TempDir()), null);
+            db.Open(Library(FileUtils.CreateTempPath()), null);
             Assert.Throws<VersionException>(() => db.UpgradeVersion());
             db.Close();
 
@@ -200,7 +201,7 @@ namespace Picroom.Tests {
         [Fact]
         public void ExitCommitsAndKeepsWindowSizeAndClearRecentEmptiesTheList() {
             Run(() => {
-                string library = Library(TempDir(), "a.png");
+                string library = Library(FileUtils.CreateTempPath(), "a.png");
                 MainForm form = StartWith(library);
                 form.Size = new Size(800, 600);
                 form.database.GetFiles()[0].Star = 4;

@@ -234,11 +234,6 @@ namespace Picroom.Tests {
             Field<Button>(form, button).PerformClick();
         }
 
-        /// <summary>A new empty folder for the test's files.</summary>
-        public static string TempDir() {
-            return FileUtils.CreateTempPath();
-        }
-
         /// <summary>Writes a picture of the given size and colour.</summary>
         public static string Picture(string dir, string name, int width, int height, Color color) {
             string path = Path.Combine(dir, name);
