@@ -1507,6 +1507,7 @@ namespace Picroom {
             // The calendar toggles. Capture lets it see the mouse leaving so it can hide itself.
             this.calendarFilter.Visible = !calendarFilter.Visible;
             if (calendarFilter.Visible) {
+                calendarFilter.Left = mainPanel.ClientSize.Width - calendarFilter.Width;
                 calendarFilter.Focus();
                 calendarFilter.Capture = true;
             }

@@ -174,6 +174,9 @@ namespace Picroom.Tests {
             Run(() => {
                 StartWithThree();
                 MonthCalendar calendar = Field<MonthCalendar>(form, "calendarFilter");
+                Panel panel = Field<Panel>(form, "mainPanel");
+                Click(form, "toolDateSel");
+                Assert.True(new Rectangle(Point.Empty, panel.ClientSize).Contains(calendar.Bounds));
                 Assert.Contains(DateTime.Today.AddDays(-1).AddHours(12), calendar.BoldedDates);
                 calendar.SetDate(DateTime.Today.AddDays(-1));
                 Assert.Equal(new[] { "a.png" }, Shown(list));
