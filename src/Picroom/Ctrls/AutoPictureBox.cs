@@ -86,14 +86,20 @@ namespace Picroom.Ctrls {
         /// 图片在 picPhoto 中的显示区域
         /// </summary>
         private Rectangle GetImageRect() {
-            Size client = picPhoto.ClientSize;
             if (scaleMode == ScaleModeType.Original) {
                 return new Rectangle(offset, image.Size);
             }
-            double scale = Math.Min(1.0, Math.Min((double) client.Width / image.Width, (double) client.Height / image.Height));
-            int w = Math.Max(1, (int) (image.Width * scale));
-            int h = Math.Max(1, (int) (image.Height * scale));
-            return new Rectangle((client.Width - w) / 2, (client.Height - h) / 2, w, h);
+            return FitRect(image.Size, picPhoto.ClientRectangle);
+        }
+
+        /// <summary>
+        /// 在区域内居中缩放，保持比例，不放大
+        /// </summary>
+        internal static Rectangle FitRect(Size size, Rectangle area) {
+            double scale = Math.Min(1.0, Math.Min((double) area.Width / size.Width, (double) area.Height / size.Height));
+            int w = Math.Max(1, (int) (size.Width * scale));
+            int h = Math.Max(1, (int) (size.Height * scale));
+            return new Rectangle(area.X + (area.Width - w) / 2, area.Y + (area.Height - h) / 2, w, h);
         }
 
         /// <summary>

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.IO;
 using System.Windows.Forms;
+using Picroom.Ctrls;
 using Picroom.IO;
 using Picroom.Properties;
 
@@ -311,7 +312,7 @@ namespace Picroom.App.Controls {
             Image thumb = ThumbCache.Get(item.PhotoInfo);
             if (thumb != null && thumbRect.Width > 0 && thumbRect.Height > 0) {
                 g.InterpolationMode = InterpolationMode.HighQualityBicubic;
-                g.DrawImage(thumb, FitRect(thumb.Size, thumbRect));
+                g.DrawImage(thumb, AutoPictureBox.FitRect(thumb.Size, thumbRect));
             }
             TextRenderer.DrawText(g, item.Text, Font, nameRect, ForeColor,
                 TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine
@@ -326,16 +327,6 @@ namespace Picroom.App.Controls {
             if (item.Focused && Focused) {
                 ControlPaint.DrawFocusRectangle(g, tile);
             }
-        }
-
-        /// <summary>
-        /// 在区域内居中缩放，保持比例，不放大
-        /// </summary>
-        private static Rectangle FitRect(Size size, Rectangle area) {
-            double scale = Math.Min(1.0, Math.Min((double) area.Width / size.Width, (double) area.Height / size.Height));
-            int w = Math.Max(1, (int) (size.Width * scale));
-            int h = Math.Max(1, (int) (size.Height * scale));
-            return new Rectangle(area.X + (area.Width - w) / 2, area.Y + (area.Height - h) / 2, w, h);
         }
 
         private static Image GetStar(int star) {
