@@ -36,9 +36,11 @@ namespace Selnevan.Security {
 		/// <returns></returns>
 		public static string HashFromFile(string filename) {
 			//创建MD5对象
-			MD5CryptoServiceProvider md5CSP = new MD5CryptoServiceProvider();
-			//计算哈希值
-			byte[] bytes = md5CSP.ComputeHash(File.ReadAllBytes(filename));
+			byte[] bytes;
+			using (MD5CryptoServiceProvider md5CSP = new MD5CryptoServiceProvider()) {
+				//计算哈希值
+				bytes = md5CSP.ComputeHash(File.ReadAllBytes(filename));
+			}
 			// BitConverter gives "AB-CD-..." pairs; removing the dashes leaves 32 uppercase hex
 			// characters, the same form as ToHashString.
 			string txt = BitConverter.ToString(bytes);
@@ -53,9 +55,11 @@ namespace Selnevan.Security {
 		/// <returns></returns>
 		public static string HashFromStream(Stream stream) {
 			//创建MD5对象
-			MD5CryptoServiceProvider md5CSP = new MD5CryptoServiceProvider();
-			//计算哈希值
-			byte[] bytes = md5CSP.ComputeHash(stream);
+			byte[] bytes;
+			using (MD5CryptoServiceProvider md5CSP = new MD5CryptoServiceProvider()) {
+				//计算哈希值
+				bytes = md5CSP.ComputeHash(stream);
+			}
 			// Hashing reads from the stream's current position to its end.
 			string txt = BitConverter.ToString(bytes);
 			return txt.Replace("-", "");
@@ -67,9 +71,11 @@ namespace Selnevan.Security {
 		/// <returns></returns>
 		public static string HashFromBytes(byte[] bytes) {
 			//创建MD5对象
-			MD5CryptoServiceProvider md5CSP = new MD5CryptoServiceProvider();
-			//计算哈希值
-			byte[] newbytes = md5CSP.ComputeHash(bytes);
+			byte[] newbytes;
+			using (MD5CryptoServiceProvider md5CSP = new MD5CryptoServiceProvider()) {
+				//计算哈希值
+				newbytes = md5CSP.ComputeHash(bytes);
+			}
 			string txt = BitConverter.ToString(newbytes);
 			return txt.Replace("-", "");
 		}

@@ -27,6 +27,9 @@ namespace Picroom.Tests.Selnevan
                 Assert.Equal(1, db.Replace("t", new[] { db.CreateParameter("@id", 1), db.CreateParameter("name", "a") }));
                 Assert.Equal(2, db.Replace("t", new[] { db.CreateParameter("@id", 1), db.CreateParameter("name", "b") }));
                 Assert.Equal(new[] { "b" }, db.Execute<string[]>("select name from t"));
+                // Only the placeholder's '@' is rewritten: not a quoted one, nor a system variable's.
+                db.ExecuteNonQuery("update t set name=concat(name, '@x', @@auto_increment_increment) where id=@id", db.CreateParameter("@id", 1));
+                Assert.Equal(new[] { "b@x1" }, db.Execute<string[]>("select name from t"));
             }
         }
 

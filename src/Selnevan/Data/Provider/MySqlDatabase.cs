@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Data.Common;
 using System.Data;
+using System.Text.RegularExpressions;
 
 namespace Selnevan.Data.Provider
 {
@@ -34,8 +35,8 @@ namespace Selnevan.Data.Provider
                     p.ParameterName = p.ParameterName.Replace('@', '?');
                 }
             }
-            // Every '@' in the text becomes '?', including any inside quoted literals.
-            string sql = commandText.Replace('@', '?');
+            // Each '@' outside quoted text becomes '?'; literals and system variables (@@name) stay.
+            string sql = Regex.Replace(commandText, @"'(?:[^'\\]|\\.)*'|""(?:[^""\\]|\\.)*""|`[^`]*`|@@\w+|@", m => m.Value == "@" ? "?" : m.Value);
             return base.CreateCommand(sql, parameters, commandType);
         }
 

@@ -17,11 +17,11 @@ namespace Selnevan.Data.Provider
         /// <summary>
         /// 可以合法插入数据库的Min Datetime
         /// </summary>
-        public static readonly DateTime MINDATE = new DateTime(1753, 01, 01, 12, 00, 00);
+        public static readonly DateTime MINDATE = new DateTime(1753, 01, 01, 00, 00, 00);
         /// <summary>
         /// 可以合法插入数据库的Max Datetime
         /// </summary>
-        public static readonly DateTime MAXDATE = new DateTime(9999, 12, 31, 11, 59, 59);
+        public static readonly DateTime MAXDATE = new DateTime(9999, 12, 31, 23, 59, 59);
        
         public string SQL_SELECT_LAST_ID
         {
