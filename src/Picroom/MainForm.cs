@@ -348,7 +348,7 @@ namespace Picroom {
                 // A probe for write access. A file locked by another process or marked read-only
                 // fails here, before the database tries to open it.
                 using(File.OpenWrite(filename)) { }
-            } catch (IOException ex) {
+            } catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException) {
                 MessageBox.Show(ex.Message, "Picroom");
                 return;
             }
@@ -1526,9 +1526,9 @@ namespace Picroom {
         private void calendarFilter_DateChanged(object sender, DateRangeEventArgs e) {
             System.Console.WriteLine("Changed {0} - {1}", e.Start, e.End);
             
-            // The filter uses the last access time, while the calendar's bold dates come from last
-            // write time. The chosen range ends with the whole of its last day.
-            SelectedFiles = database.SearchByTime(e.Start, e.End.Date.AddDays(1).AddTicks(-1), PicroomDatabase.DateTimeType.LastAccessTime);
+            // The filter uses the last write time, as the calendar's bold dates do. The chosen range
+            // ends with the whole of its last day.
+            SelectedFiles = database.SearchByTime(e.Start, e.End.Date.AddDays(1).AddTicks(-1), PicroomDatabase.DateTimeType.LastWriteTime);
             ReloadList();
             this.toolShowAll.Enabled = true;
             IsShowAll = false;
@@ -1705,7 +1705,7 @@ namespace Picroom {
             // SelectedIndices reflecting only this item.
             lstFiles.SelectedIndices.Clear();
             if (item.ListView == null) {
-                lstFiles.FindItemWithText(item.PhotoInfo.FileName);
+                item = (PicroomListViewItem)lstFiles.FindItemWithText(item.PhotoInfo.FileName) ?? item;
             }
             item.Selected = true;
             item.Focused = true;
@@ -1813,7 +1813,7 @@ namespace Picroom {
         /// Runs the methods on a worker thread in order while a modal-style loading form covers the
         /// window. beforeClosing runs on the UI thread while the loading form is still shown, and
         /// afterClosing runs after it is hidden. An exception thrown by one of the methods stops
-        /// the remaining ones, and CloseLoadingForm is then never reached.
+        /// the remaining ones, and ShowWorkerError then closes the loading form and shows it.
         /// </summary>
         private void CallWaitingMethods(InvokeMethod[] methods, InvokeMethod beforeClosing, InvokeMethod afterClosing) {
             // This goes through Invoke because some callers, such as InitAfterFileOpened's chain,
@@ -1840,6 +1840,7 @@ namespace Picroom {
                     Invoke(new InvokeMethod(afterClosing));
                 }
             };
+            worker.RunWorkerCompleted += ShowWorkerError;
             worker.RunWorkerAsync();
         }
 
@@ -1857,7 +1858,17 @@ namespace Picroom {
                 }
                 Invoke(new InvokeMethod(CloseLoadingForm));
             };
+            worker.RunWorkerCompleted += ShowWorkerError;
             worker.RunWorkerAsync();
+        }
+
+        private void ShowWorkerError(object sender, RunWorkerCompletedEventArgs e) {
+            if (e.Error != null) {
+                Invoke(new InvokeMethod(() => {
+                    CloseLoadingForm();
+                    MessageBox.Show(this, e.Error.GetBaseException().Message, "Picroom");
+                }));
+            }
         }
 
         private void ShowLoadingForm() {
@@ -2027,6 +2038,8 @@ namespace Picroom {
                 } catch (Exception) {
                     if (openProcessForm) {
                         processForm.listMsg.Items.Add(string.Format("出错: {0}", displayName));
+                    } else {
+                        MessageBox.Show(string.Format("出错: {0}", displayName), "Picroom");
                     }
                 }
                 if (openProcessForm) {

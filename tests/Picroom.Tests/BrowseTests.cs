@@ -93,6 +93,11 @@ namespace Picroom.Tests {
                 Assert.Equal("c.png", Viewed());
                 Key(Photo, Keys.End);
                 Assert.Equal("b.png", Viewed());
+                // An item not yet taken from the list is found in it by name.
+                form.ShowPhoto(new PicroomListViewItem(list.VirtualItems[0].PhotoInfo));
+                Pump();
+                Assert.Equal(400, Photo.Image.Width);
+                Key(Photo, Keys.End);
                 Key(Photo, Keys.Up);
                 Assert.Equal("a.png", Viewed());
                 Raise(Photo, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 0, 0, 120));
@@ -180,6 +185,8 @@ namespace Picroom.Tests {
                 Assert.Contains(DateTime.Today.AddDays(-1).AddHours(12), calendar.BoldedDates);
                 calendar.SetDate(DateTime.Today.AddDays(-1));
                 Assert.Equal(new[] { "a.png" }, Shown(list));
+                // The pictures were written (last accessed) today, with older write times.
+                Assert.Equal(3, form.database.SearchByTime(DateTime.Today, DateTime.Today.AddDays(1), PicroomDatabase.DateTimeType.LastAccessTime).Count);
             });
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Specialized;
 using System.Data.SQLite;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -37,6 +38,16 @@ namespace Picroom.Tests {
             using (SQLiteCommand command = c.CreateCommand()) {
                 command.CommandText = sql;
                 command.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>Runs body while path cannot be written, not even by root (chattr +i).</summary>
+        private static void Immutable(string path, Action body) {
+            System.Diagnostics.Process.Start("chattr", "+i " + path).WaitForExit();
+            try {
+                body();
+            } finally {
+                System.Diagnostics.Process.Start("chattr", "-i " + path).WaitForExit();
             }
         }
 
@@ -93,6 +104,10 @@ namespace Picroom.Tests {
                 MainForm second = Start(library);
                 Opened(second);
                 Assert.Equal(library, second.database.FileName);
+
+                Expect(Message(DialogResult.OK));
+                Immutable(library, () => second.Open(library));
+                Assert.False(second.database.IsOpen);
             });
         }
 
@@ -131,6 +146,16 @@ namespace Picroom.Tests {
                 Assert.Contains("不一致", Messages.Single());
                 Assert.False(form.database.HasPassword);
 
+                // Encrypting fails in a folder that cannot be written: the error is shown.
+                Expect(Input("one"), Input("one"), Message(DialogResult.OK));
+                Immutable(Path.GetDirectoryName(library), () => {
+                    Click(form, "mnuSecuritySetPwd");
+                    Opened(form);
+                });
+                form.database.Close();
+                form.Open(library);
+                Opened(form);
+
                 Expect(Input("one"), Input("one"));
                 Click(form, "mnuSecuritySetPwd");
                 Opened(form);
@@ -163,22 +188,28 @@ namespace Picroom.Tests {
         [InlineData("2.1")]
         [InlineData("2.0")]
         public void OldLibraryIsUpgradedAndOpened(string version) {
-            Run(() => {
-                string library = OldLibrary(version);
-                MainForm form = Start();
-                Expect(Message(DialogResult.Yes));
-                form.Open(library);
-                Opened(form);
-                WaitFor(() => form.database.FileVersion == 2.2);
-                Assert.Equal(new[] { "a.png", "b.png" }, form.database.GetFiles().Select(f => f.FileName));
-                form.Close();
+            // Under a culture that writes 2,2.
+            CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE");
+            try {
+                Run(() => {
+                    string library = OldLibrary(version);
+                    MainForm form = Start();
+                    Expect(Message(DialogResult.Yes));
+                    form.Open(library);
+                    Opened(form);
+                    WaitFor(() => form.database.FileVersion == 2.2);
+                    Assert.Equal(new[] { "a.png", "b.png" }, form.database.GetFiles().Select(f => f.FileName));
+                    form.Close();
 
-                PicroomDatabase db = new PicroomDatabase();
-                db.Open(library, null);
-                Assert.Equal(2.2, db.FileVersion);
-                db.Close();
-                Assert.False(IsPlainSQLite(library));
-            });
+                    PicroomDatabase db = new PicroomDatabase();
+                    db.Open(library, null);
+                    Assert.Equal(2.2, db.FileVersion);
+                    db.Close();
+                    Assert.False(IsPlainSQLite(library));
+                });
+            } finally {
+                CultureInfo.DefaultThreadCurrentCulture = null;
+            }
         }
 
         [Fact]

@@ -88,7 +88,7 @@ namespace Picroom.IO
         private const string SQL_SEARCH_BY_TAG = SQL_GET_FILES_BASE + " where Tags<>'' and Tags like @Tag" + SQL_GET_ORDER;
 
         // 搜索某个时间范围的文件
-        private const string SQL_SEARCH_BY_TIME = SQL_GET_FILES_BASE + " where LastWriteTime>=@Start and LastWriteTime<=@End " + SQL_GET_ORDER;
+        private const string SQL_SEARCH_BY_TIME = SQL_GET_FILES_BASE + " where {0}>=@Start and {0}<=@End " + SQL_GET_ORDER;
 
         // 所有标签，排序后的记录
         private const string SQL_GET_ALL_TAGS = "select Tags from Files order by Tags asc";
@@ -128,9 +128,9 @@ namespace Picroom.IO
             get
             {
                 object o = db.ExecuteScalar(SQL_FILE_VERSION);
-                // The stored Value is text, so it is parsed; a missing Version row makes o null
-                // and throws.
-                return Convert.ToDouble(o.ToString());
+                // The stored Value is text such as "2.2", so it is parsed whatever the culture; a
+                // missing Version row makes o null and throws.
+                return Convert.ToDouble(o.ToString(), System.Globalization.CultureInfo.InvariantCulture);
             }
         }
 
@@ -195,9 +195,7 @@ namespace Picroom.IO
                 // Version
                 db.ExecuteNonQuery("DROP TABLE IF EXISTS [Picroom];");
                 db.ExecuteNonQuery(TABLE_PICROOM);
-                // Written in the current culture's format, so a comma decimal separator would
-                // store "2,2".
-                db.ExecuteNonQuery(string.Format("insert into Picroom(Key,Value) values ('Version', '{0}')", VERSION));
+                db.ExecuteNonQuery("insert into Picroom(Key,Value) values ('Version', @Version)", db.CreateParameter("@Version", VERSION));
                 // Files
                 db.ExecuteNonQuery("DROP TABLE IF EXISTS [Files];");
                 db.ExecuteNonQuery(TABLE_FILES);
@@ -582,8 +580,8 @@ namespace Picroom.IO
         public List<PicroomFile> SearchByTime(DateTime start, DateTime end, DateTimeType type)
         {
             List<PicroomFile> list = new List<PicroomFile>();
-            // type is not used; the search always filters on LastWriteTime.
-            List<Hashtable> list2 = db.Execute<List<Hashtable>>(SQL_SEARCH_BY_TIME, db.CreateParameter("@Start", start), db.CreateParameter("@End", end));
+            // The type's name is its column's name.
+            List<Hashtable> list2 = db.Execute<List<Hashtable>>(string.Format(SQL_SEARCH_BY_TIME, type), db.CreateParameter("@Start", start), db.CreateParameter("@End", end));
             foreach (Hashtable data in list2)
             {
                 list.Add(new PicroomFile(this, data));
@@ -686,7 +684,7 @@ namespace Picroom.IO
                     this.ChangePassword(this.PasswordForNoneMD5);
                     this.PasswordForNoneMD5 = null;
                 }
-                db.ExecuteNonQuery("update Picroom set Value=" + VERSION + " where Key='Version';");
+                db.ExecuteNonQuery("update Picroom set Value=@Version where Key='Version';", db.CreateParameter("@Version", VERSION));
                 this.Save();
             }
         }
