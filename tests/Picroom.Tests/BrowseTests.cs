@@ -91,13 +91,12 @@ namespace Picroom.Tests {
                 Assert.Equal("b.png", Viewed());
                 Key(Photo, Keys.Home);
                 Assert.Equal("c.png", Viewed());
+                // An item not yet taken from the list is found in it by name.
+                form.ShowPhoto(new PicroomListViewItem(list.VirtualItems[1].PhotoInfo));
+                Pump();
+                Assert.Equal(401, Photo.Image.Width);
                 Key(Photo, Keys.End);
                 Assert.Equal("b.png", Viewed());
-                // An item not yet taken from the list is found in it by name.
-                form.ShowPhoto(new PicroomListViewItem(list.VirtualItems[0].PhotoInfo));
-                Pump();
-                Assert.Equal(400, Photo.Image.Width);
-                Key(Photo, Keys.End);
                 Key(Photo, Keys.Up);
                 Assert.Equal("a.png", Viewed());
                 Raise(Photo, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 0, 0, 120));
